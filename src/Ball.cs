@@ -28,7 +28,7 @@ public class Ball : MonoBehaviour
     }
 
     /// <summary>
-    /// Parks the ball at the origin with zero velocity; nothing in the shown code restarts it.
+    /// Parks the ball at the origin with zero velocity.
     /// </summary>
     public void Halt()
     {
