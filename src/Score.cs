@@ -12,16 +12,16 @@ public class Score : MonoBehaviour {
     // Update is called once per frame
     void Update() {
         //this is the 3d object the text component is attached to
-        GameObject goals;
+        GameObject goalObject;
         // A score shows the opposite goal's count, because a ball entering Goal2 is a point for
         // the side this flag marks.
         if (isGoal1) {
-            goals = GameObject.Find("Goal2");
+            goalObject = GameObject.Find("Goal2");
         }
         else {
-            goals = GameObject.Find("Goal1");
+            goalObject = GameObject.Find("Goal1");
         }
-        Goal goal = goals.GetComponent<Goal>();
+        Goal goal = goalObject.GetComponent<Goal>();
         // Polling every frame keeps the text in step without Goal having to notify it.
         GetComponent<TextMesh>().text = goal.goals.ToString();
     }
